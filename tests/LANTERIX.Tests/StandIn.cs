@@ -23,6 +23,7 @@ namespace LANTERIX.Tests
             process = Process.Start(new ProcessStartInfo("/usr/bin/python3", arguments) { UseShellExecute = false, RedirectStandardError = true });
             process.ErrorDataReceived += (s, e) => { if (e.Data != null) Console.Error.WriteLine(e.Data); };
             process.BeginErrorReadLine();
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => Dispose();
             for (DateTime end = DateTime.Now.AddSeconds(20); !Answers(port); Thread.Sleep(100))
             {
                 if (DateTime.Now > end || process.HasExited) throw new InvalidOperationException("The stand-in did not start: " + arguments);
