@@ -229,7 +229,7 @@ namespace LANTERIX.CompressEncrypt
         }
         static public string Encrypt(string clearText, string Password)
         {
-            byte[] clearBytes = Convert.FromBase64String(clearText);
+            byte[] clearBytes = Encoding.Unicode.GetBytes(clearText);
             byte[] encryptedBytes = LANTERIX.CompressEncrypt.Encryption.Encrypt(clearBytes, Password);
             return Convert.ToBase64String(encryptedBytes);
         }
