@@ -207,17 +207,20 @@ class Server(socketserver.ThreadingTCPServer):
         self.procedures = load_procedures(procedures)
         self.lock = threading.Lock()
 
+    def run(self, statement, values, token):
+        """Runs one statement: its result set, or its row count, closed by a DONE-type token."""
+        cursor = self.db.execute(statement, values)
+        if cursor.description:
+            rows, count = result_set(cursor)
+            return rows + done(token, 0x11, count)
+        return done(token, 0x11, max(cursor.rowcount, 0))
+
     def batch(self, text):
         out = b''
         with self.lock:
             try:
                 for statement in [s for s in text.split(';') if s.strip()]:
-                    cursor = self.db.execute(statement)
-                    if cursor.description:
-                        rows, count = result_set(cursor)
-                        out += rows + done(0xFD, 0x11, count)
-                    else:
-                        out += done(0xFD, 0x11, max(cursor.rowcount, 0))
+                    out += self.run(statement, {}, 0xFD)
             except sqlite3.Error as e:
                 return out + error(str(e)) + done(0xFD, 0x02)
         return out + done(0xFD, 0)
@@ -251,12 +254,7 @@ class Server(socketserver.ThreadingTCPServer):
                             status = int(value)
                             break
                         continue
-                    cursor = self.db.execute(bound, values)
-                    if cursor.description:
-                        rows, count = result_set(cursor)
-                        out += rows + done(0xFF, 0x11, count)
-                    else:
-                        out += done(0xFF, 0x11, max(cursor.rowcount, 0))
+                    out += self.run(bound, values, 0xFF)
             except sqlite3.Error as e:
                 return out + error(str(e)) + done(0xFE, 0x02)
         out += b'\x79' + struct.pack('<i', status)

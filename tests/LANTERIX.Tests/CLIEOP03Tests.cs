@@ -59,7 +59,7 @@ namespace LANTERIX.Tests
             Assert.Null(list.Get(-1));
             list.Remove(0);
             Assert.Same(b, list[0]);
-            Assert.Equal(1, list.Count);
+            Assert.Single(list);
         }
     }
 }

@@ -66,8 +66,9 @@ namespace LANTERIX.Tests
             Assert.Equal(1, Convert.ToInt32(table.Rows[0]["noparent"]));
 
             add.Execute();
-            int count = Convert.ToInt32(new SQL("query").SelectSQL("SELECT COUNT(*) AS n FROM persons").Tables[0].Rows[0]["n"]);
-            Assert.Equal(count + 1, add.ExecuteRetVal());
+            DataTable counts = new SQL("query").SelectSQL("SELECT COUNT(*) AS n, SUM(name = 'Kees') AS kees FROM persons").Tables[0];
+            Assert.Equal(2, Convert.ToInt32(counts.Rows[0]["kees"]));
+            Assert.Equal(Convert.ToInt32(counts.Rows[0]["n"]) + 1, add.ExecuteRetVal());
         }
 
         [Fact]
