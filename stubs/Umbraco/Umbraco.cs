@@ -95,14 +95,13 @@ namespace umbraco.cms.businesslogic.web
         static int lastId = 1000;
 
         public int Id { get; private set; }
-        public string Text { get; private set; }
         public int ParentId { get; private set; }
         public DocumentType ContentType { get; private set; }
         public bool Published { get; private set; }
 
         public static Document MakeNew(string name, DocumentType type, BusinessLogic.User user, int parentId)
         {
-            return new Document { Id = System.Threading.Interlocked.Increment(ref lastId), Text = name, ContentType = type, ParentId = parentId };
+            return new Document { Id = System.Threading.Interlocked.Increment(ref lastId), ContentType = type, ParentId = parentId };
         }
 
         public void Publish(BusinessLogic.User user)
@@ -204,18 +203,6 @@ namespace umbraco.providers.members
             return Member.All().Where(m => string.Equals(m.Email, email, StringComparison.OrdinalIgnoreCase)).Select(m => m.LoginName).FirstOrDefault();
         }
 
-        public override MembershipUser GetUser(string username, bool userIsOnline)
-        {
-            Member member = Member.GetMemberFromLoginName(username);
-            return member == null ? null : ToUser(member);
-        }
-
-        public override bool ValidateUser(string username, string password)
-        {
-            Member member = Member.GetMemberFromLoginName(username);
-            return member != null && member.Password == password;
-        }
-
         MembershipUser ToUser(Member member)
         {
             return new MembershipUser(Name, member.LoginName, member.Id, member.Email, null, null, true, false, member.CreateDateTime, member.CreateDateTime, member.CreateDateTime, member.CreateDateTime, DateTime.MinValue);
@@ -230,6 +217,8 @@ namespace umbraco.providers.members
         public override int GetNumberOfUsersOnline() { throw new NotSupportedException(); }
         public override string GetPassword(string username, string answer) { throw new NotSupportedException(); }
         public override MembershipUser GetUser(object providerUserKey, bool userIsOnline) { throw new NotSupportedException(); }
+        public override MembershipUser GetUser(string username, bool userIsOnline) { throw new NotSupportedException(); }
+        public override bool ValidateUser(string username, string password) { throw new NotSupportedException(); }
         public override string ResetPassword(string username, string answer) { throw new NotSupportedException(); }
         public override bool UnlockUser(string userName) { throw new NotSupportedException(); }
         public override void UpdateUser(MembershipUser user) { throw new NotSupportedException(); }
@@ -251,11 +240,7 @@ namespace umbraco.providers
             lock (roles) if (!roles.ContainsKey(roleName)) roles[roleName] = new HashSet<string>();
         }
 
-        public override bool RoleExists(string roleName)
-        {
-            lock (roles) return roles.ContainsKey(roleName);
-        }
-
+        public override bool RoleExists(string roleName) { throw new NotSupportedException(); }
         public override void AddUsersToRoles(string[] usernames, string[] roleNames)
         {
             lock (roles)
@@ -277,11 +262,7 @@ namespace umbraco.providers
             lock (roles) return roles.ContainsKey(roleName) ? roles[roleName].ToArray() : new string[0];
         }
 
-        public override bool IsUserInRole(string username, string roleName)
-        {
-            return GetUsersInRole(roleName).Contains(username);
-        }
-
+        public override bool IsUserInRole(string username, string roleName) { throw new NotSupportedException(); }
         public override string[] GetRolesForUser(string username) { throw new NotSupportedException(); }
         public override bool DeleteRole(string roleName, bool throwOnPopulatedRole) { throw new NotSupportedException(); }
         public override string[] FindUsersInRole(string roleName, string usernameToMatch) { throw new NotSupportedException(); }
