@@ -20,7 +20,7 @@ namespace LANTERIX.ValidateAndConvert
         }
         /// <summary>
         /// Returns BaseValue for DBNull, null or a non-numeric string, e.g. "12" gives 12 and "abc"
-        /// gives BaseValue. An empty string passes IsNumeric and gives 0, not BaseValue.
+        /// gives BaseValue, as does an empty string.
         /// </summary>
         public static int DbInt(System.Object Value, int BaseValue)
         {
@@ -54,7 +54,7 @@ namespace LANTERIX.ValidateAndConvert
                     if (IsNumeric(Value.ToString()))
                     {
                         ReturnValue = ReturnNumeric(Value.ToString());
-                        // Zero, which an empty string also produces, falls back to BaseValue.
+                        // Zero falls back to BaseValue.
                         if (ReturnValue == 0)
                         {
                             ReturnValue = BaseValue;
@@ -233,9 +233,9 @@ namespace LANTERIX.ValidateAndConvert
 
         public static bool IsNumeric(string Value)
         {
-            // Optional sign followed by digits only. It also matches an empty string or a lone
-            // sign, and there is no range check, so digit strings beyond the int range also pass.
-            return IsMatch("^[-+]?\\d*$", Value);
+            // Optional sign followed by at least one digit. There is no range check, so digit
+            // strings beyond the int range also pass.
+            return IsMatch("^[-+]?\\d+$", Value);
         }
         public static int ReturnNumeric(object Value)
         {
@@ -258,7 +258,7 @@ namespace LANTERIX.ValidateAndConvert
         {
             // The separator comes from the current culture's currency format, and at most one may
             // appear. With "." as separator, "-1.5" and ".5" both match.
-            return IsMatch("^[-+]?\\d*\\" + System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator.ToCharArray()[0] + "?\\d*$", Value);
+            return IsMatch("^(?=.*\\d)[-+]?\\d*\\" + System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator.ToCharArray()[0] + "?\\d*$", Value);
         }
         public static decimal ReturnDecimal(object Value)
         {
@@ -364,9 +364,7 @@ namespace LANTERIX.ValidateAndConvert
             string sValue = "";
             if (dt != null && dt.ToString() != "")
             {
-                // "hh" is a 12-hour clock with no AM/PM marker, so 14:30 gives "02:30". DutchTime
-                // uses the 24-hour "HH".
-                sValue = Convert.ToDateTime(dt).ToString("hh:mm");
+                sValue = Convert.ToDateTime(dt).ToString("HH:mm");
             }
 
             return sValue;

@@ -72,8 +72,11 @@ namespace LANTERIX.Tests
             Assert.Equal(0.5m, CommonBase.ReturnDecimal(",5"));
             Assert.Equal(7, CommonBase.ConvertToInt("7"));
             Assert.Equal(0, CommonBase.ConvertToInt("x"));
+            Assert.Equal(0, CommonBase.ConvertToInt(""));
+            Assert.Equal(5, CommonBase.DbInt("", 5));
             Assert.Equal(2.25m, CommonBase.ConvertToDecimal("2,25"));
             Assert.Equal(0m, CommonBase.ConvertToDecimal("x"));
+            Assert.Equal(0m, CommonBase.ConvertToDecimal(""));
         }
 
         [Fact]
@@ -88,7 +91,7 @@ namespace LANTERIX.Tests
             Assert.Equal("14:30", CommonBase.DutchTime(friday));
             Assert.Equal("03-05-2027", CommonBase.FormatDate(friday));
             Assert.Equal("", CommonBase.FormatDate(null));
-            Assert.Equal("02:30", CommonBase.FormatTime(friday));
+            Assert.Equal("14:30", CommonBase.FormatTime(friday));
             Assert.Equal(new DateTime(2027, 3, 5), CommonBase.DateNoTime(friday));
         }
 
