@@ -134,8 +134,10 @@ namespace LANTERIX.CompressEncrypt
                 byte[] PlainText = new byte[EncryptedData.Length];
 
                 // will be, lets create a large enough buffer.             
-                // Start decrypting.
-                int DecryptedCount = cryptoStream.Read(PlainText, 0, PlainText.Length);
+                // Start decrypting; one Read may return only part of the data, so read until the end.
+                int DecryptedCount = 0, ReadCount;
+                while ((ReadCount = cryptoStream.Read(PlainText, DecryptedCount, PlainText.Length - DecryptedCount)) > 0)
+                    DecryptedCount += ReadCount;
 
                 memoryStream.Close();
                 cryptoStream.Close();
@@ -182,8 +184,10 @@ namespace LANTERIX.CompressEncrypt
                 // Since at this point we don't know what the size of decrypted data
                 byte[] PlainText = new byte[EncryptedData.Length];
                 // will be, lets create a large enough buffer.             
-                // Start decrypting.
-                int DecryptedCount = cryptoStream.Read(PlainText, 0, PlainText.Length);
+                // Start decrypting; one Read may return only part of the data, so read until the end.
+                int DecryptedCount = 0, ReadCount;
+                while ((ReadCount = cryptoStream.Read(PlainText, DecryptedCount, PlainText.Length - DecryptedCount)) > 0)
+                    DecryptedCount += ReadCount;
 
                 memoryStream.Close();
                 cryptoStream.Close();
@@ -202,6 +206,8 @@ namespace LANTERIX.CompressEncrypt
             if (password.Length > 32)
                 password = password.Substring(0, 32);
             byte[] pwd = Encoding.ASCII.GetBytes(password);
+            // A shorter password is padded with zero bytes to the next key size: 16, 24 or 32 bytes.
+            Array.Resize(ref pwd, pwd.Length <= 16 ? 16 : pwd.Length <= 24 ? 24 : 32);
             MemoryStream ms = new MemoryStream();
             Rijndael alg = Rijndael.Create();
             alg.Key = pwd;
@@ -217,6 +223,8 @@ namespace LANTERIX.CompressEncrypt
             if (password.Length > 32)
                 password = password.Substring(0, 32);
             byte[] pwd = Encoding.ASCII.GetBytes(password);
+            // A shorter password is padded with zero bytes to the next key size: 16, 24 or 32 bytes.
+            Array.Resize(ref pwd, pwd.Length <= 16 ? 16 : pwd.Length <= 24 ? 24 : 32);
             MemoryStream ms = new MemoryStream();
             Rijndael alg = Rijndael.Create();
             alg.Key = pwd;

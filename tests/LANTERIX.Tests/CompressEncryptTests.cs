@@ -57,6 +57,9 @@ namespace LANTERIX.Tests
             Assert.True(packed.Length < Data.Length);
             Assert.Equal(Data, CompressEncrypt.CompressEncrypt.decompressDecrypt(packed, "0123456789abcdef"));
 
+            // A password of another length than 16, 24 or 32 characters works too.
+            Assert.Equal(Data, CompressEncrypt.CompressEncrypt.decompressDecrypt(CompressEncrypt.CompressEncrypt.compressEncrypt(Data, "wachtwoord"), "wachtwoord"));
+
             byte[] plain = CompressEncrypt.CompressEncrypt.compressEncrypt(Data, "");
             Assert.Equal(Compression.Compress(Data), plain);
             Assert.Equal(Data, CompressEncrypt.CompressEncrypt.decompressDecrypt(plain, ""));
