@@ -55,13 +55,13 @@ namespace LANTERIX.Mail
             string szAddressee = "";
             string szFromAddress = "";
             string szReplyto = "";
-            string strRegex = @"^([a-zA-Z0-9_\-\.]+)@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([a-zA-Z0-9\-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$";
+            string strRegex = @"^([a-zA-Z0-9_\-\.]+)@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([a-zA-Z0-9\-]+\.)+))([a-zA-Z]{2,}|[0-9]{1,3})(\]?)$";
 
             Regex re = new Regex(strRegex);
 
-            // The address is validated before any defaults are applied, so a non-matching address
-            // returns false without sending.
-            if (re.IsMatch(szEMail))
+            // The address is validated before any defaults are applied, so a non-matching or null
+            // address returns false without sending.
+            if (re.IsMatch(szEMail ?? ""))
             {
                 if (szEMail != null && szEMail.Length > 0)
                 {
@@ -208,17 +208,27 @@ namespace LANTERIX.Mail
 
             //set the attachment 
             char[] c = { ';' };
-            // Each piece of the split list becomes its own attachment, in list order.
-            string[] split = szAttachment.Split(c);
-            foreach (string szlocAttachment in split)
+            // Each non-empty piece of the split list becomes its own attachment, in list order.
+            string[] split = szAttachment.Split(c, StringSplitOptions.RemoveEmptyEntries);
+            try
             {
-                Attachment Attachment = new Attachment(szlocAttachment);
-                Mail.Attachments.Add(Attachment);
+                foreach (string szlocAttachment in split)
+                {
+                    Attachment Attachment = new Attachment(szlocAttachment);
+                    Mail.Attachments.Add(Attachment);
+                }
+
+                //Send the message
+                SmtpClient SmtpMail = new SmtpClient(szSMTP);
+                SmtpMail.Send(Mail);
             }
-            
-            //Send the message
-            SmtpClient SmtpMail = new SmtpClient(szSMTP);
-            SmtpMail.Send(Mail);
+            finally
+            {
+                // Closes the attachment files, also when the send fails; Mono's MailMessage.Dispose
+                // leaves the attachments to their own Dispose.
+                Mail.Attachments.Dispose();
+                Mail.Dispose();
+            }
             return true;  
         }  
     }  

@@ -29,14 +29,18 @@ namespace LANTERIX.Mail {
 				string file;
 				Attachment attfile;
 
-				files = attachments.Split (seps);
+				files = attachments.Split (seps, StringSplitOptions.RemoveEmptyEntries);
 				for(int i=0;i<files.Length;i++) { 
 					file = files[i];
 					attfile = new Attachment(file);
 					msg.Attachments.Add (attfile);
 				}
-				Send(msg);
-				msg.Dispose();
+				try {
+					Send(msg);
+				}finally {
+					msg.Attachments.Dispose();
+					msg.Dispose();
+				}
 			}
 			return;
 		}
@@ -45,8 +49,11 @@ namespace LANTERIX.Mail {
 			MailMessage msg = new MailMessage(from,locTo);
 			msg.Body = message;
 			msg.Subject = System.Configuration.ConfigurationSettings.AppSettings["SMSSubject"].Replace("..","&");
-			Send(msg);
-			msg.Dispose();
+			try {
+				Send(msg);
+			}finally {
+				msg.Dispose();
+			}
 		}
 		public void Send(MailMessage mail)
 		{

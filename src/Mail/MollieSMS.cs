@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Net;
 using System.Text;
 using System.Xml;
 
@@ -138,20 +140,20 @@ namespace LANTERIX.Mail
                 strSmsGatewayUrl = muriSecurePostUrl + mstrPostPath;
             }
 
-            // parameternamen koppelen aan de betreffende data. LET OP: voor de overige parameters gelden vaste parameternamen.
-            string strSmsGatewayData = "username=" + mstrUsername;
-            strSmsGatewayData += "&password=" + mstrPassword;
-            strSmsGatewayData += "&originator=" + mstrOriginator;
-            strSmsGatewayData += "&recipients=" + mstrRecipients;
-            strSmsGatewayData += "&gateway=" + mstrGateway;
-            strSmsGatewayData += "&message=" + mstrMessage;
+            // parameternamen koppelen aan de betreffende data, elke waarde URL-gecodeerd. LET OP: voor de overige parameters gelden vaste parameternamen.
+            string strSmsGatewayData = "username=" + WebUtility.UrlEncode(mstrUsername);
+            strSmsGatewayData += "&password=" + WebUtility.UrlEncode(mstrPassword);
+            strSmsGatewayData += "&originator=" + WebUtility.UrlEncode(mstrOriginator);
+            strSmsGatewayData += "&recipients=" + WebUtility.UrlEncode(mstrRecipients);
+            strSmsGatewayData += "&gateway=" + WebUtility.UrlEncode(mstrGateway);
+            strSmsGatewayData += "&message=" + WebUtility.UrlEncode(mstrMessage);
             if (mstrType != string.Empty)
             {
-                strSmsGatewayData += "&type=" + mstrType;
+                strSmsGatewayData += "&type=" + WebUtility.UrlEncode(mstrType);
             }
             if (mstrUDH != string.Empty)
             {
-                strSmsGatewayData += "&udh=" + mstrUDH;
+                strSmsGatewayData += "&udh=" + WebUtility.UrlEncode(mstrUDH);
             }
 
             // Bijvoorbeeld:
@@ -170,8 +172,11 @@ namespace LANTERIX.Mail
 
             string strResponse = "";
 
+            // De gegevens, met het wachtwoord, gaan als formulier in de body van een POST en niet in de URL.
+            WebClient wcGateway = new WebClient();
+            wcGateway.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
             XmlTextReader xtrResponse =
-                new XmlTextReader(string.Format("{0}?{1}", strSmsGatewayUrl, strSmsGatewayData));
+                new XmlTextReader(new StringReader(wcGateway.UploadString(strSmsGatewayUrl, strSmsGatewayData)));
             xtrResponse.DtdProcessing = DtdProcessing.Ignore;
 
             while (xtrResponse.Read())

@@ -1,7 +1,8 @@
 #!/usr/bin/env python3
 """Stand-in for the Mollie SMS gateway's XML interface (http://www.mollie.nl/xml/sms/), which can't be
 reached from here. It serves 127.0.0.1 as an HTTP proxy, so that LANTERIX.Mail.MollieSMS keeps its own
-address and the http_proxy setting points Mono's requests at it.
+address and the http_proxy setting points Mono's requests at it. It takes the form as MollieSMS sends it:
+URL-encoded in the body of a POST.
 
 The answer is computed from the request: the account it was started with is accepted, a wrong username or
 password, a missing recipient or message, or a deliverydate not in yyyyMMddHHmmss form is refused with a
@@ -13,6 +14,7 @@ import re
 import sys
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import parse_qs, urlsplit
+from xml.sax.saxutils import escape
 
 
 def answer(query):
@@ -33,16 +35,17 @@ def answer(query):
 
 
 class Handler(BaseHTTPRequestHandler):
-    def do_GET(self):
+    def do_POST(self):
         url = urlsplit(self.path)
         # Repeated slashes are merged, as web servers do: MollieSMS asks for http://www.mollie.nl//xml/sms/.
         if (url.hostname, re.sub('/+', '/', url.path)) not in (('www.mollie.nl', '/xml/sms/'), ('secure.mollie.nl', '/xml/sms/')):
             self.send_error(502, 'The stand-in only serves the Mollie SMS gateway')
             return
-        recipients, success, code, message = answer(parse_qs(url.query))
+        form = self.rfile.read(int(self.headers.get('Content-Length', 0))).decode('ascii')
+        recipients, success, code, message = answer(parse_qs(form))
         body = ('<?xml version="1.0" ?>\n<response>\n  <item type="sms">\n    <recipients>%d</recipients>\n'
                 '    <success>%s</success>\n    <resultcode>%d</resultcode>\n    <resultmessage>%s</resultmessage>\n'
-                '  </item>\n</response>\n') % (recipients, 'true' if success else 'false', code, message)
+                '  </item>\n</response>\n') % (recipients, 'true' if success else 'false', code, escape(message))
         data = body.encode('utf-8')
         self.send_response(200)
         self.send_header('Content-Type', 'text/xml; charset=utf-8')

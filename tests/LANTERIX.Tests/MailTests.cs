@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using LANTERIX.Mail;
 using Xunit;
 
@@ -20,10 +21,11 @@ namespace LANTERIX.Tests
             server = new StandIn(10025, $"-m aiosmtpd -n -l 127.0.0.1:10025 -c aiosmtpd.handlers.Mailbox {Folder}/mail");
         }
 
-        /// <summary>The messages delivered since the last call, oldest first.</summary>
+        /// <summary>The messages delivered since the last call, oldest first: by the Maildir's delivery count (Q).</summary>
         public string[] Take()
         {
-            FileInfo[] files = new DirectoryInfo(Path.Combine(Folder, "mail", "new")).GetFiles().OrderBy(f => f.Name).ToArray();
+            FileInfo[] files = new DirectoryInfo(Path.Combine(Folder, "mail", "new")).GetFiles()
+                .OrderBy(f => int.Parse(Regex.Match(f.Name, @"Q(\d+)\.").Groups[1].Value)).ToArray();
             string[] messages = files.Select(f => File.ReadAllText(f.FullName)).ToArray();
             foreach (FileInfo file in files) file.Delete();
             return messages;
@@ -66,6 +68,8 @@ namespace LANTERIX.Tests
             string message = Assert.Single(smtp.Take());
             Assert.Contains("From: afzender@lanterix.nl", message);
             Assert.True(message.IndexOf("name=eerste.txt") > 0 && message.IndexOf("name=eerste.txt") < message.IndexOf("name=tweede.txt"));
+            // The attachment files are closed again: nothing else holds them open.
+            foreach (string file in files) File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
 
         [Fact]

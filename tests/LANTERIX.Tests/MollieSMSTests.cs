@@ -33,12 +33,13 @@ namespace LANTERIX.Tests
         public void SendsToTwoRecipients()
         {
             MollieSMS sms = Sms("geheim");
+            sms.Originator = "Tom & Co";
             sms.DeliveryDate = new DateTime(2027, 1, 2, 3, 4, 5);
             string response = sms.Send();
             Assert.Equal(2, sms.SuccessCount);
             Assert.True(sms.Success);
             Assert.Equal(10, sms.ResultCode);
-            Assert.Equal("Message sent by LANTERIX, delivered from 2027-01-02 03:04:05.", sms.ResultMessage);
+            Assert.Equal("Message sent by Tom & Co, delivered from 2027-01-02 03:04:05.", sms.ResultMessage);
             Assert.Contains("recipients : 2", response);
         }
 
