@@ -102,6 +102,8 @@ namespace LANTERIX.CLIEOP03
 
                     sw.WriteLine(MaxCharString(string.Empty, 21, string.Empty)); //filler(blank)
 
+                    // Batches are numbered 0001, 0002, ... in the order they are written.
+                    int BatchVolgnummer = 0;
                     foreach (Data.Batch batch in data.batches)
                     {
                         // Totals and the transaction count restart for each batch and go into that
@@ -109,7 +111,7 @@ namespace LANTERIX.CLIEOP03
                         decimal BedragTotaal = 0;
                         decimal RekeningTotaal = 0;
                         int Volgnummer = 0;
-                        int BatchVolgnummer = 1;
+                        BatchVolgnummer++;
 
                         sw.Write("0010B");
                         sw.Write("10");
@@ -150,11 +152,10 @@ namespace LANTERIX.CLIEOP03
                             sw.Write(MaxCharString(transactie.Bedrag.ToString("0.00").Replace(",", string.Empty).Replace(".", string.Empty), 12, "0", AppendToBegin: true));
                             BedragTotaal += transactie.Bedrag;
                             sw.Write(MaxCharString(transactie.RekeningnummerBetaler.Replace(".", "").Replace(" ", ""), 10, "0", AppendToBegin: true));
-                            // The account total adds both the payer's and the principal's account
-                            // number for every transaction. Only the last 10 digits end up in the
-                            // closing record.
+                            // The account total adds both account numbers written in every
+                            // transaction record, the payer's and the beneficiary's. Only the last
+                            // 10 digits end up in the closing record.
                             RekeningTotaal += CommonBase.DbInt(transactie.RekeningnummerBetaler.Replace(".", "").Replace(" ", ""));
-                            RekeningTotaal += CommonBase.DbInt(batch.RekeningnummerOpdrachtgever.Replace(".", "").Replace(" ", ""));
                             Volgnummer++;
 
                             if (transactie.RekeningnummerBegunstigde.Length == 0)
@@ -164,6 +165,7 @@ namespace LANTERIX.CLIEOP03
                                 transactie.RekeningnummerBegunstigde = batch.opdrachtgever.RekeningnummerBegunstigde;
                             }
                             sw.Write(MaxCharString(transactie.RekeningnummerBegunstigde.Replace(".", "").Replace(" ", ""), 10, "0", AppendToBegin: true));
+                            RekeningTotaal += CommonBase.DbInt(transactie.RekeningnummerBegunstigde.Replace(".", "").Replace(" ", ""));
                             sw.WriteLine(MaxCharString(string.Empty, 9, string.Empty)); //filler(blank)
 
                             sw.Write("0110B"); //record type

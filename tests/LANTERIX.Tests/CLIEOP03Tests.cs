@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using LANTERIX.CLIEOP03;
 using Xunit;
 
@@ -37,13 +38,18 @@ namespace LANTERIX.Tests
                 "0110BJ. JANSEN" + new string(' ', 36),
                 "0100A1001" + "000000010000" + "0001234567" + "0555666777" + new string(' ', 9),
                 "0110BP. DE VRIES" + new string(' ', 34),
-                "9990A000000000000011250" + "1235802466" + "0000002" + new string(' ', 10),
+                "9990A000000000000011250" + "1668012454" + "0000002" + new string(' ', 10),
                 "9999A" + new string(' ', 45),
                 "" }, lines);
             Assert.All(lines, l => Assert.True(l.Length == 50 || l.Length == 0));
             Assert.Equal("123456789", first.RekeningnummerBegunstigde);
 
             Assert.Throws<Exception>(() => IncassoRun.GenerateIncasso(data, file));
+            File.Delete(file);
+
+            data.batches.Add(batch);
+            Assert.True(IncassoRun.GenerateIncasso(data, file));
+            Assert.Equal(new[] { "0001", "0002" }, File.ReadAllLines(file).Where(l => l.StartsWith("0010B")).Select(l => l.Substring(17, 4)));
             File.Delete(file);
         }
 
