@@ -1,3 +1,4 @@
+using System;
 using System.Web.Security;
 
 namespace LANTERIX.Umbraco
@@ -108,10 +109,10 @@ namespace LANTERIX.Umbraco
                     {
                         //check de node type member#gelezen#geschreven#ge-update#
                         string accessType = memberRole.Substring(memberRole.IndexOf("#") + 1);
-                        // Role names must contain at least two '#'. The text between the first two
-                        // holds R, W and/or C, so "leden#RW#" allows reading and writing but not
-                        // creating.
-                        string accessTypeAl = accessType.Substring(0, accessType.IndexOf("#"));    //bevat RWC
+                        // The text between the first two '#' holds R, W and/or C, so "leden#RW#"
+                        // allows reading and writing but not creating. A role name with fewer than
+                        // two '#', such as a plain group name, gives no rights.
+                        string accessTypeAl = accessType.Substring(0, Math.Max(accessType.IndexOf("#"), 0));    //bevat RWC
                         if (accessTypeAl.Contains("R"))
                         {
                             return true;
@@ -135,7 +136,7 @@ namespace LANTERIX.Umbraco
                     {
                         //check de node type member#gelezen#geschreven#ge-update#
                         string accessType = memberRole.Substring(memberRole.IndexOf("#") + 1);
-                        string accessTypeAl = accessType.Substring(0, accessType.IndexOf("#"));    //bevat RWC
+                        string accessTypeAl = accessType.Substring(0, Math.Max(accessType.IndexOf("#"), 0));    //bevat RWC
                         if (accessTypeAl.Contains("W"))
                         {
                             return true;
@@ -159,7 +160,7 @@ namespace LANTERIX.Umbraco
                     {
                         //check de node type member#gelezen#geschreven#ge-update#
                         string accessType = memberRole.Substring(memberRole.IndexOf("#") + 1);
-                        string accessTypeAl = accessType.Substring(0, accessType.IndexOf("#"));    //bevat RWC
+                        string accessTypeAl = accessType.Substring(0, Math.Max(accessType.IndexOf("#"), 0));    //bevat RWC
                         if (accessTypeAl.Contains("C"))
                         {
                             return true;

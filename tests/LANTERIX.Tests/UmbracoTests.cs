@@ -68,6 +68,12 @@ namespace LANTERIX.Tests
             Assert.True(NodeLevel.CanRead(child.Id, path, "kees"));
             Assert.False(NodeLevel.CanWrite(child.Id, path, "kees"));
             Assert.False(NodeLevel.CanRead(child.Id, path, "piet"));
+
+            // A plain group name on the node carries no rights letters.
+            NodeLevel.ProtectNodeByGroup(parent.Id, 1, 2, "Redactie");
+            Roles.CreateRole("Redactie");
+            Roles.AddUserToRole("piet", "Redactie");
+            Assert.False(NodeLevel.CanRead(child.Id, path, "piet") || NodeLevel.CanWrite(child.Id, path, "piet") || NodeLevel.CanCreate(child.Id, path, "piet"));
         }
     }
 }
