@@ -67,7 +67,7 @@ namespace LANTERIX.ValidateAndConvert
         public static string DbString(System.Object Value)
         {
             string ReturnValue = string.Empty;
-            if (Value != System.DBNull.Value)
+            if (Value != System.DBNull.Value && Value != null)
             {
                 ReturnValue = Value.ToString();
             }
@@ -79,10 +79,10 @@ namespace LANTERIX.ValidateAndConvert
         /// </summary>
         public static Guid DbGUID(System.Object Value)
         {
-            // DBNull gives Guid.Empty. Any other value must already be a boxed Guid, because the
-            // cast does not parse strings.
+            // Only a boxed Guid is returned as it is; DBNull, null and any other value, such as a
+            // string, give Guid.Empty, because strings are not parsed.
             Guid ReturnValue = Guid.Empty;
-            if (Value != System.DBNull.Value)
+            if (Value is Guid)
             {
                 ReturnValue = (Guid)Value;
             }
@@ -180,10 +180,10 @@ namespace LANTERIX.ValidateAndConvert
                 {
                     try
                     {
-                        // The direct conversion is tried first. Only when it fails are commas
-                        // replaced by points, and the text must then pass IsDecimal, otherwise the
-                        // result is 0.
-                        ReturnValue = Convert.ToDecimal(Value);
+                        // The direct conversion is tried first; text may not hold group separators, so
+                        // a comma is never read as one. Only when it fails are commas replaced by
+                        // points, and the text must then pass IsDecimal, otherwise the result is 0.
+                        ReturnValue = Value is string ? decimal.Parse((string)Value, System.Globalization.NumberStyles.Number & ~System.Globalization.NumberStyles.AllowThousands) : Convert.ToDecimal(Value);
                     }
                     catch
                     {
@@ -234,7 +234,7 @@ namespace LANTERIX.ValidateAndConvert
         public static bool IsNumeric(string Value)
         {
             // Optional sign followed by at least one digit. There is no range check, so digit
-            // strings beyond the int range also pass.
+            // strings beyond the int range also pass; ReturnNumeric and ConvertToInt give 0 for them.
             return IsMatch("^[-+]?\\d+$", Value);
         }
         public static int ReturnNumeric(object Value)
@@ -248,7 +248,7 @@ namespace LANTERIX.ValidateAndConvert
             {
                 if (IsNumeric(Value))
                 {
-                    iReturn = Convert.ToInt32(Value);
+                    int.TryParse(Value, out iReturn);
                 }
             }
             return iReturn;
@@ -336,7 +336,7 @@ namespace LANTERIX.ValidateAndConvert
         public static int ConvertToInt(string Text)
         {
             if (IsNumeric(Text))
-                return Convert.ToInt32(Text);
+                return ReturnNumeric(Text);
             else
                 return 0;
         }
@@ -375,9 +375,9 @@ namespace LANTERIX.ValidateAndConvert
 
         public static bool ValidEmail(string email)
         {
-            // Accepts a top-level domain of 2 to 4 letters, or a bracketed numeric IP address
+            // Accepts a top-level domain of 2 or more letters, or a bracketed numeric IP address
             // after the @.
-            string patternEmail = @"^([a-zA-Z0-9_\-\.]+)@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([a-zA-Z0-9\-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$";
+            string patternEmail = @"^([a-zA-Z0-9_\-\.]+)@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([a-zA-Z0-9\-]+\.)+))([a-zA-Z]{2,}|[0-9]{1,3})(\]?)$";
             Regex r = new Regex(patternEmail);
             return r.IsMatch(email);
         }

@@ -44,6 +44,9 @@ namespace LANTERIX.Tests
             Assert.False(CommonBase.DbBool(DBNull.Value));
             Assert.True(CommonBase.DbBoolStr(" ja "));
             Assert.False(CommonBase.DbBoolStr("nee"));
+            // Where the comma is the group separator, a decimal comma is still read as one.
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            Assert.Equal(12.5m, CommonBase.DbDec("12,5"));
         }
 
         [Fact]
