@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net.NetworkInformation;
 
 namespace LANTERIX.Windows
@@ -31,10 +32,10 @@ namespace LANTERIX.Windows
        /// </summary>
        public static string CurrentMACAddress()
        {
-           int networkInterfaceIndex = NetworkInterface.LoopbackInterfaceIndex;
-           NetworkInterface[] networkInterfaces = NetworkInterface.GetAllNetworkInterfaces();
+           // The first interface that is up and is not the loopback one; without one the result is empty.
+           NetworkInterface networkInterface = NetworkInterface.GetAllNetworkInterfaces().FirstOrDefault(n => n.OperationalStatus == OperationalStatus.Up && n.NetworkInterfaceType != NetworkInterfaceType.Loopback);
            // PhysicalAddress.ToString gives hex digits without separators, e.g. 001A2B3C4D5E.
-           return (networkInterfaces[networkInterfaceIndex].GetPhysicalAddress().ToString());
+           return (networkInterface == null ? string.Empty : networkInterface.GetPhysicalAddress().ToString());
        }
     }
 }

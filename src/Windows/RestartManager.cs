@@ -20,7 +20,7 @@ namespace LANTERIX.Windows
 
             if (msg.Msg == WM_QUERYENDSESSION)
             {
-                if ((msg.LParam.ToInt32() & ENDSESSION_CLOSEAPP) == ENDSESSION_CLOSEAPP) shutdown = true;
+                if ((msg.LParam.ToInt64() & ENDSESSION_CLOSEAPP) == ENDSESSION_CLOSEAPP) shutdown = true;
             }
             return shutdown;
         }

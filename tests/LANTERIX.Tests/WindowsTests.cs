@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using LANTERIX.Windows;
 using Xunit;
@@ -40,6 +42,8 @@ namespace LANTERIX.Tests
             Assert.Equal(Environment.UserDomainName, Networking.CurrentDomain());
             Assert.Equal(Environment.MachineName, Networking.CurrentComputer());
             Assert.Matches("^[0-9A-F]{12}$", Networking.CurrentMACAddress());
+            Assert.Contains(Networking.CurrentMACAddress(), NetworkInterface.GetAllNetworkInterfaces()
+                .Where(n => n.OperationalStatus == OperationalStatus.Up).Select(n => n.GetPhysicalAddress().ToString()));
         }
     }
 }
