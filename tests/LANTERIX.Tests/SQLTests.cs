@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -72,10 +73,30 @@ namespace LANTERIX.Tests
         }
 
         [Fact]
-        public void FailingCallIsLoggedAsErrorAndEachCallAsInformation()
+        public void EachCallClosesItsConnection()
         {
-            DataSet result = new SQL("Failing").Select();
-            Assert.Empty(result.Tables);
+            // One pooled connection: a call that kept its connection open would leave the next call none.
+            string pooled = ConfigurationManager.AppSettings["ConnectionString"] + ";Max Pool Size=1;Connect Timeout=2";
+            SQL Persons()
+            {
+                SQL sql = new SQL("PersonsByAge", pooled);
+                sql.AddInteger("@minage", 0);
+                sql.AddVarChar("@pattern", "%", 20);
+                return sql;
+            }
+            Persons().Execute();
+            Persons().ExecuteRetVal();
+            Assert.NotEmpty(Persons().Select().Tables[0].Rows);
+        }
+
+        [Fact]
+        public void FailingCallIsThrownAndLoggedAsErrorAndEachCallAsInformation()
+        {
+            Assert.Contains("missing_column", Assert.Throws<Exception>(() => new SQL("Failing").Select()).Message);
+            Assert.Throws<Exception>(() => new SQL("Failing").Execute());
+            Assert.Throws<Exception>(() => new SQL("Failing").ExecuteRetVal());
+            Assert.Throws<Exception>(() => new SQL("query").SelectSQL("SELECT missing_column FROM persons"));
+            Assert.Throws<ArgumentException>(() => new SQL("PersonsByAge", "geen verbinding").Select());
             string[] entries = Directory.GetFiles(server.EventLog, "*", SearchOption.AllDirectories).Select(File.ReadAllText).ToArray();
             Assert.Contains(entries, e => e.Contains("EntryType: 1") && e.Contains("missing_column"));
             Assert.Contains(entries, e => e.Contains("EntryType: 4") && e.Contains("Failing"));

@@ -31,7 +31,7 @@ namespace LANTERIX.Databases.Interbase {
 		#region "static functions"
 		public static bool LogFull { 
 			get {
-				if (_Logging.Length == 0) {
+				if (_Logging.Length == 0 && System.Configuration.ConfigurationManager.AppSettings["Logging"] != null) {
 					_Logging = System.Configuration.ConfigurationManager.AppSettings["Logging"].ToString();
 				}
 
@@ -40,7 +40,7 @@ namespace LANTERIX.Databases.Interbase {
 		}
 		public static bool LogNormal { 
 			get {
-				if (_Logging.Length == 0) {
+				if (_Logging.Length == 0 && System.Configuration.ConfigurationManager.AppSettings["Logging"] != null) {
 					_Logging = System.Configuration.ConfigurationManager.AppSettings["Logging"].ToString();
 				}
 				return (_Logging.ToUpper() == "FULL" || _Logging.ToUpper() == "NORMAL");
@@ -51,7 +51,7 @@ namespace LANTERIX.Databases.Interbase {
 		public static void InitLogging() {
 			if (System.Configuration.ConfigurationManager.AppSettings["Logging"] != null) {
 				_Logging = System.Configuration.ConfigurationManager.AppSettings["Logging"].ToString();
-				_LoggingApplication = System.Configuration.ConfigurationManager.AppSettings["LoggingApp"].ToString();
+				_LoggingApplication = System.Configuration.ConfigurationManager.AppSettings["LoggingApp"] ?? "";
 			}
 			if ( _LoggingApplication.Length > 0) {
 				if (! System.Diagnostics.EventLog.SourceExists (_LoggingApplication)) {
@@ -83,6 +83,7 @@ namespace LANTERIX.Databases.Interbase {
 		public Interbase() {
 		}
 		public void Dispose() {
+			if (locConnection != null) locConnection.Close();
 		}
 		public Interbase(string spName){
 			_spName = spName.ToUpper();
@@ -162,7 +163,8 @@ namespace LANTERIX.Databases.Interbase {
 				DataSet	ds = new DataSet();
 				OleDbDataAdapter	DA = new OleDbDataAdapter(CMD);
 				DA.Fill (ds);
-				if ((int)ds.Tables[0].Rows[0]["NEEDSVERSION"] == 1) {
+				// The version goes in front once; a later call on the same instance finds it there.
+				if ((int)ds.Tables[0].Rows[0]["NEEDSVERSION"] == 1 && (parameters.Count == 0 || ((Pars)parameters[0])._parName != "PAPP_VERSION")) {
 					parameters.Insert( 0,new Pars("PAPP_VERSION",_version,OleDbType.VarChar,10));
 				}
 				CMD.Dispose();
@@ -199,7 +201,7 @@ namespace LANTERIX.Databases.Interbase {
 		public DataSet Select(ref DataSet ds, string FillName){
 			String	txtCMD = "";
 			if (_spName == ""){
-				new Exception("Geen stored procedure naam opgegeven.");
+				throw new Exception("Geen stored procedure naam opgegeven.");
 			} 
 			txtCMD = "Select * from " + _spName;
 
@@ -216,27 +218,27 @@ namespace LANTERIX.Databases.Interbase {
 					DA.Fill(ds);
 				}
 			}catch(Exception ex){
-				new Exception(ex.Message);
 				if (SQLTools.LogNormal) {
 					SQLTools.LogError("Error excuting (SELECT) stored procedure \r\n" + ex.Message);
 				}
+				throw new Exception(ex.Message);
 			}finally{
 				if (SQLTools.LogFull) {
 					String message = "Stored Procedure Call (SELECT) \r\n" ;
 					message += CMD.CommandText + "\r\n" ;
 					foreach (OleDbParameter par in CMD.Parameters) {
-						message += par.ParameterName + " -> " + par.Value.ToString() + "\r\n" ;
+						message += par.ParameterName + " -> " + Convert.ToString(par.Value) + "\r\n" ;
 					}
 					SQLTools.LogInformational(message);
 				}
+				locConnection.Close();
 			}
-			locConnection.Close();
 			return ds;
 		}
 		public DataSet Select(string fields){
 			String	txtCMD = "";
 			if (_spName == ""){
-				new Exception("Geen stored procedure naam opgegeven.");
+				throw new Exception("Geen stored procedure naam opgegeven.");
 			}
 			txtCMD = "Select " + fields + " from " + _spName;
 			OpenLocConnection();
@@ -249,27 +251,27 @@ namespace LANTERIX.Databases.Interbase {
 				OleDbDataAdapter	DA = new OleDbDataAdapter(CMD);
 				DA.Fill(ds);
 			}catch(Exception ex){
-				new Exception(ex.Message);
 				if (SQLTools.LogNormal) {
 					SQLTools.LogError("Error excuting (SELECT) stored procedure \r\n" + ex.Message);
 				}
+				throw new Exception(ex.Message);
 			}finally{
 				if (SQLTools.LogFull) {
 					String message = "Stored Procedure Call (SELECT) \r\n" ;
 					message += CMD.CommandText + "\r\n" ;
 					foreach (OleDbParameter par in CMD.Parameters) {
-						message += par.ParameterName + " -> " + par.Value.ToString() + "\r\n" ;
+						message += par.ParameterName + " -> " + Convert.ToString(par.Value) + "\r\n" ;
 					}
 					SQLTools.LogInformational(message);
 				}
+				locConnection.Close();
 			}
-			locConnection.Close();
 			return ds;
 		}
 		public DataSet SelectExecute() {
 			String	txtCMD = "";
 			if (_spName == ""){
-				new Exception("Geen stored procedure naam opgegeven.");
+				throw new Exception("Geen stored procedure naam opgegeven.");
 			}
 			txtCMD = "execute procedure " + _spName ;
 			OpenLocConnection();
@@ -283,21 +285,21 @@ namespace LANTERIX.Databases.Interbase {
 				OleDbDataAdapter	DA = new OleDbDataAdapter(CMD);
 				DA.Fill(ds);
 			}catch (Exception ex){
-				new Exception(ex.Message);
 				if (SQLTools.LogNormal) {
 					SQLTools.LogError("Error excuting (EXECUTE PROCEDURE) stored procedure \r\n" + ex.Message);
 				}
+				throw new Exception(ex.Message);
 			}finally{
 				if (SQLTools.LogFull) {
 					String message = "Stored Procedure Call (EXECUTE PROCEDURE) \r\n" ;
 					message += CMD.CommandText + "\r\n" ;
 					foreach (OleDbParameter par in CMD.Parameters) {
-						message += par.ParameterName + " -> " + par.Value.ToString() + "\r\n" ;
+						message += par.ParameterName + " -> " + Convert.ToString(par.Value) + "\r\n" ;
 					}
 					SQLTools.LogInformational(message);
 				}
+				locConnection.Close();
 			}
-			locConnection.Close();
 			return ds;
 		}
 		public DataSet SelectSQL(string sqlStatement) {
@@ -311,21 +313,21 @@ namespace LANTERIX.Databases.Interbase {
 				OleDbDataAdapter	DA = new OleDbDataAdapter(CMD);
 				DA.Fill(ds);
 			}catch (Exception ex){
-				new Exception(ex.Message);
 				if (SQLTools.LogNormal) {
 					SQLTools.LogError("Error excuting (EXECUTE PROCEDURE) stored procedure \r\n" + ex.Message);
 				}
+				throw new Exception(ex.Message);
 			}finally{
 				if (SQLTools.LogFull) {
 					String message = "Stored Procedure Call (EXECUTE PROCEDURE) \r\n" ;
 					message += CMD.CommandText + "\r\n" ;
 					foreach (OleDbParameter par in CMD.Parameters) {
-						message += par.ParameterName + " -> " + par.Value.ToString() + "\r\n" ;
+						message += par.ParameterName + " -> " + Convert.ToString(par.Value) + "\r\n" ;
 					}
 					SQLTools.LogInformational(message);
 				}
+				locConnection.Close();
 			}
-			locConnection.Close();
 			return ds;
 		}
 
@@ -334,7 +336,7 @@ namespace LANTERIX.Databases.Interbase {
 		public void Execute() {
 			String	txtCMD = "";
 			if (_spName == ""){
-				new Exception("Geen stored procedure naam opgegeven.");
+				throw new Exception("Geen stored procedure naam opgegeven.");
 			}
 			txtCMD = "execute procedure " + _spName ;
 			OpenLocConnection();
@@ -345,21 +347,21 @@ namespace LANTERIX.Databases.Interbase {
 			try {
 				CMD.ExecuteNonQuery();
 			}catch (Exception ex){
-				new Exception(ex.Message);
 				if (SQLTools.LogNormal) {
 					SQLTools.LogError("Error excuting (EXECUTE PROCEDURE) stored procedure \r\n" + ex.Message);
 				}
+				throw new Exception(ex.Message);
 			}finally{
 				if (SQLTools.LogFull) {
 					String message = "Stored Procedure Call (EXECUTE PROCEDURE) \r\n" ;
 					message += CMD.CommandText + "\r\n" ;
 					foreach (OleDbParameter par in CMD.Parameters) {
-						message += par.ParameterName + " -> " + par.Value.ToString() + "\r\n" ;
+						message += par.ParameterName + " -> " + Convert.ToString(par.Value) + "\r\n" ;
 					}
 					SQLTools.LogInformational(message);
 				}
+				locConnection.Close();
 			}
-			locConnection.Close();
 			return;
 		}
 	}

@@ -308,8 +308,7 @@ namespace LANTERIX.Databases.SQL
 				{
 					locConnection = new SqlConnection(_connection);
 				}
-				// Open failures are only logged, not rethrown; locConnection then stays a closed
-				// connection object, and the caller goes on with it.
+				// Open failures are logged and rethrown, so the caller gets the real cause.
 				locConnection.Open();
 			}
 			catch (Exception ex)
@@ -318,6 +317,7 @@ namespace LANTERIX.Databases.SQL
 				{
 					SQLTools.LogError("Error establishing database connection \r\n" + ex.Message);
 				}
+				throw;
 			}
 		}
 
@@ -407,10 +407,10 @@ namespace LANTERIX.Databases.SQL
 			}
 			catch (Exception ex)
 			{
-				// Query errors are caught and only logged; the caller gets an empty or partly
-				// filled DataSet and cannot tell it from a query with no rows.
+				// Query errors are logged and then thrown to the caller.
 				ee = new System.Exception(ex.Message);
 				if (SQLTools.LogNormal) SQLTools.LogError( "Error excuting (SELECT) stored procedure \r\n" +  ex.Message);
+				throw ee;
 			}
 			finally
 			{
@@ -426,9 +426,9 @@ namespace LANTERIX.Databases.SQL
 					}
 					SQLTools.LogInformational(strCall);
 				}
+				locConnection.Close();
 			}
 			//==============================================
-			locConnection.Close();
 			return DS;
 		}
 
@@ -473,6 +473,7 @@ namespace LANTERIX.Databases.SQL
 			{
 				ee = new System.Exception(ex.Message);
 				if (SQLTools.LogNormal) SQLTools.LogError("Error excuting (SELECT) stored procedure \r\n" + ex.Message);
+				throw ee;
 			}
 			finally
 			{
@@ -486,9 +487,9 @@ namespace LANTERIX.Databases.SQL
 					}
 					SQLTools.LogInformational(strCall);
 				}
+				locConnection.Close();
 			}
 			//==============================================
-			locConnection.Close();
 			return DS;
 		}
 
@@ -529,6 +530,7 @@ namespace LANTERIX.Databases.SQL
 			{
 				ee = new System.Exception(ex.Message);
 				if (SQLTools.LogNormal) SQLTools.LogError("Error excuting (EXECUTE) stored procedure \r\n" + ex.Message);
+				throw ee;
 			}
 			finally
 			{
@@ -542,6 +544,7 @@ namespace LANTERIX.Databases.SQL
 					}
 					SQLTools.LogInformational(strCall);
 				}
+				locConnection.Close();
 			}
 
 		}
@@ -553,8 +556,7 @@ namespace LANTERIX.Databases.SQL
 		/// <returns>int</returns>
 		public int ExecuteRetVal()
 		{
-			// The cast throws when the call failed and the return value stayed unset, because
-			// errors inside are swallowed.
+			// A failed call throws from ExecuteRetVal(string) with the procedure's error.
 			return (int)ExecuteRetVal("@RETURN_VALUE");
 		}
 
@@ -599,6 +601,7 @@ namespace LANTERIX.Databases.SQL
 			{
 				ee = new System.Exception(ex.Message);
 				if (SQLTools.LogNormal) SQLTools.LogError("Error excuting (EXECUTERETVAL) stored procedure \r\n" + ex.Message);
+				throw ee;
 			}
 			finally
 			{
@@ -612,6 +615,7 @@ namespace LANTERIX.Databases.SQL
 					}
 					SQLTools.LogInformational(strCall);
 				}
+				locConnection.Close();
 			}
 
 			//==============================================
