@@ -67,11 +67,17 @@ namespace LANTERIX
             MemoryStream imgOutStream = ResizedImage(bytes, size);
             imgOutStream.Seek(0, SeekOrigin.Begin);
             myFTP.Connect();
-            myFTP.OpenUpload(imgOutStream, targetFileName, false);
-            do
+            try
             {
-            } while(myFTP.DoUpload() > 0);
-            myFTP.Disconnect();
+                myFTP.OpenUpload(imgOutStream, targetFileName, false);
+                do
+                {
+                } while(myFTP.DoUpload() > 0);
+            }
+            finally
+            {
+                myFTP.Disconnect();
+            }
         }
     }
 }
