@@ -174,17 +174,17 @@ namespace LANTERIX.Mail
         private bool SendAttachment(string szEMail, string szSender, string szSubject, string szBody, string szAddressee, string szSMTP, string szAttachment)
         {
             //Local Variables
-            string szAww1;
+            string szToAddress;
             string szFromAddress = ""; 
                
             if(szEMail != null && szEMail != "")
             {
-                szAww1 = szEMail;
+                szToAddress = szEMail;
 
             }
             else
             {
-                szAww1 = ConfigurationSettings.AppSettings["DefaultAdressee"];
+                szToAddress = ConfigurationSettings.AppSettings["DefaultAdressee"];
 
             }
 
@@ -200,7 +200,7 @@ namespace LANTERIX.Mail
             }
         
             //create a mail and set the properties
-            MailMessage Mail = new MailMessage(szFromAddress, szAww1);
+            MailMessage Mail = new MailMessage(szFromAddress, szToAddress);
             Mail.Subject = szSubject;
             Mail.Priority = MailPriority.Normal;
             Mail.IsBodyHtml = true;

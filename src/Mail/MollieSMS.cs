@@ -213,7 +213,7 @@ namespace LANTERIX.Mail
         // Hulpmethode voor het prefixen van een tekst met een zogenaande filler zoals 0.
         private static string Prefix(string strValue, int intLenght)
         {
-            return new string('0', intLenght - strValue.ToString().Length) + strValue;
+            return new string('0', intLenght - strValue.Length) + strValue;
         }
     }
 }
