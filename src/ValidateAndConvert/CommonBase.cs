@@ -389,7 +389,7 @@ namespace LANTERIX.ValidateAndConvert
         public static bool ValidSOFI(string sofiNr)
         {
             int iCount = 0;
-            int iTo9 = 0;
+            int iDigit = 0;
             int iAantalTekens = 0;
             for (int i = 0; i < sofiNr.Length; i++)
             {   //First Remove Periods
@@ -397,14 +397,14 @@ namespace LANTERIX.ValidateAndConvert
                 {   //If this value is a number we wil increase the counter
                     if (IsNumeric(sofiNr.Substring(i, 1)))
                     {
-                        iTo9 = ReturnNumeric(sofiNr.Substring(i, 1));
+                        iDigit = ReturnNumeric(sofiNr.Substring(i, 1));
                         if (iAantalTekens < 8)
                         {
-                            iCount += iTo9 * (9 - iAantalTekens);
+                            iCount += iDigit * (9 - iAantalTekens);
                         }
                         else
                         {
-                            iCount += (iTo9 * -1);
+                            iCount += (iDigit * -1);
                         }
                         iAantalTekens++;
                     }
