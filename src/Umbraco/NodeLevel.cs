@@ -112,8 +112,8 @@ namespace LANTERIX.Umbraco
                         // The text between the first two '#' holds R, W and/or C, so "leden#RW#"
                         // allows reading and writing but not creating. A role name with fewer than
                         // two '#', such as a plain group name, gives no rights.
-                        string accessTypeAl = accessType.Substring(0, Math.Max(accessType.IndexOf("#"), 0));    //bevat RWC
-                        if (accessTypeAl.Contains("R"))
+                        string accessRights = accessType.Substring(0, Math.Max(accessType.IndexOf("#"), 0));    //bevat RWC
+                        if (accessRights.Contains("R"))
                         {
                             return true;
                         }
@@ -136,8 +136,8 @@ namespace LANTERIX.Umbraco
                     {
                         //check de node type member#gelezen#geschreven#ge-update#
                         string accessType = memberRole.Substring(memberRole.IndexOf("#") + 1);
-                        string accessTypeAl = accessType.Substring(0, Math.Max(accessType.IndexOf("#"), 0));    //bevat RWC
-                        if (accessTypeAl.Contains("W"))
+                        string accessRights = accessType.Substring(0, Math.Max(accessType.IndexOf("#"), 0));    //bevat RWC
+                        if (accessRights.Contains("W"))
                         {
                             return true;
                         }
@@ -160,8 +160,8 @@ namespace LANTERIX.Umbraco
                     {
                         //check de node type member#gelezen#geschreven#ge-update#
                         string accessType = memberRole.Substring(memberRole.IndexOf("#") + 1);
-                        string accessTypeAl = accessType.Substring(0, Math.Max(accessType.IndexOf("#"), 0));    //bevat RWC
-                        if (accessTypeAl.Contains("C"))
+                        string accessRights = accessType.Substring(0, Math.Max(accessType.IndexOf("#"), 0));    //bevat RWC
+                        if (accessRights.Contains("C"))
                         {
                             return true;
                         }
