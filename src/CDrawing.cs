@@ -18,15 +18,14 @@ namespace LANTERIX
             if (imgOrignal.Height > imgOrignal.Width)
             {
                 newHeight = targetSize;
-                newWidth = (int)(imgOrignal.Width * (((float)targetSize) / (float)imgOrignal.Height));
+                newWidth = (int)(imgOrignal.Width * ((float)targetSize / imgOrignal.Height));
             }
             else
             {
                 newWidth = targetSize;
-                newHeight = (int)(imgOrignal.Height * (((float)targetSize) / (float)imgOrignal.Width));
+                newHeight = (int)(imgOrignal.Height * ((float)targetSize / imgOrignal.Width));
             }
 
-            Image img = Image.FromStream(new MemoryStream(imageFile));
             Bitmap imgout = new Bitmap(newWidth, newHeight, PixelFormat.Format24bppRgb);
             imgout.SetResolution(72, 72);
 
@@ -35,13 +34,12 @@ namespace LANTERIX
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             g.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
 
-            g.DrawImage(img, new Rectangle(0, 0, newWidth, newHeight), 0, 0, imgOrignal.Width, imgOrignal.Height, GraphicsUnit.Pixel);
+            g.DrawImage(imgOrignal, new Rectangle(0, 0, newWidth, newHeight), 0, 0, imgOrignal.Width, imgOrignal.Height, GraphicsUnit.Pixel);
 
             MemoryStream imgOutStream = new MemoryStream();
             imgout.Save(imgOutStream, ImageFormat.Jpeg);
 
             imgOrignal.Dispose();
-            img.Dispose();
             imgout.Dispose();
             g.Dispose();
 
