@@ -32,7 +32,7 @@ namespace LANTERIX.CompressEncrypt
 
                 while ( true )
                 {
-                    int count = zipStream.Read( buffer, 0, 256 );
+                    int count = zipStream.Read( buffer, 0, buffer.Length );
 
                     if ( count == 0 )
                         break;

@@ -131,9 +131,9 @@ namespace LANTERIX.CompressEncrypt
                 Decryptor, CryptoStreamMode.Read);
 
                 // Since at this point we don't know what the size of decrypted data
+                // will be, lets create a large enough buffer.
                 byte[] PlainText = new byte[EncryptedData.Length];
 
-                // will be, lets create a large enough buffer.             
                 // Start decrypting; one Read may return only part of the data, so read until the end.
                 int DecryptedCount = 0, ReadCount;
                 while ((ReadCount = cryptoStream.Read(PlainText, DecryptedCount, PlainText.Length - DecryptedCount)) > 0)
@@ -145,7 +145,7 @@ namespace LANTERIX.CompressEncrypt
                 // Convert decrypted data into a string 
                 DecryptedData = Encoding.Unicode.GetString(PlainText, 0, DecryptedCount);
             }
-            catch (Exception Err)
+            catch (Exception)
             {
                 DecryptedData = TextToBeDecrypted;
             }
@@ -182,8 +182,8 @@ namespace LANTERIX.CompressEncrypt
                 Decryptor, CryptoStreamMode.Read);
 
                 // Since at this point we don't know what the size of decrypted data
+                // will be, lets create a large enough buffer.
                 byte[] PlainText = new byte[EncryptedData.Length];
-                // will be, lets create a large enough buffer.             
                 // Start decrypting; one Read may return only part of the data, so read until the end.
                 int DecryptedCount = 0, ReadCount;
                 while ((ReadCount = cryptoStream.Read(PlainText, DecryptedCount, PlainText.Length - DecryptedCount)) > 0)
@@ -194,7 +194,7 @@ namespace LANTERIX.CompressEncrypt
                 DecryptedData = new byte[DecryptedCount];
                 Array.Copy(PlainText, DecryptedData, DecryptedCount);
             }
-            catch (Exception Err)
+            catch (Exception)
             {
                 DecryptedData = TextToBeDecrypted;
             }
