@@ -369,15 +369,12 @@ namespace LANTERIX.Databases.SQL
 		/// <returns>DataSet</returns>
 		public DataSet Select()
 		{
-			string tmpSqlString = "";
 			System.Exception ee;
 
 			if (_spName == "")
 			{
 				ee = new System.Exception("Geen stored procedure naam opgegeven.");
 			}
-
-			tmpSqlString = _spName;
 
 			//==============================================
 			OpenLocConnection();
@@ -500,7 +497,6 @@ namespace LANTERIX.Databases.SQL
 		/// </summary>
 		public void Execute()
 		{
-			string tmpSqlString = "";
 			System.Exception ee;
 
 			if (_spName == "")
@@ -508,14 +504,12 @@ namespace LANTERIX.Databases.SQL
 				ee = new System.Exception("Geen stored procedure naam opgegeven.");
 			}
 
-			tmpSqlString = _spName;
-
 			//==============================================
 			OpenLocConnection();
 			SqlCommand CMD = locConnection.CreateCommand();
 
 			//==============================================
-			CMD.CommandText = tmpSqlString;
+			CMD.CommandText = _spName;
 			CMD.CommandType = CommandType.StoredProcedure;
 			CMD.CommandTimeout = 30;
 
@@ -568,7 +562,6 @@ namespace LANTERIX.Databases.SQL
 		/// <returns>object</returns>
 		public object ExecuteRetVal(string returnField)
 		{
-			string tmpSqlString = "";
 			System.Exception ee;
 
 			if (_spName == "")
@@ -576,14 +569,12 @@ namespace LANTERIX.Databases.SQL
 				ee = new System.Exception("Geen stored procedure naam opgegeven.");
 			}
 
-			tmpSqlString = _spName;
-
 			//==============================================
 			OpenLocConnection();
 			SqlCommand CMD = locConnection.CreateCommand();
 
 			//==============================================
-			CMD.CommandText = tmpSqlString;
+			CMD.CommandText = _spName;
 			CMD.CommandType = CommandType.StoredProcedure;
 			CMD.CommandTimeout = 30;
 
