@@ -32,7 +32,7 @@ namespace LANTERIX.Databases.Interbase {
 		public static bool LogFull { 
 			get {
 				if (_Logging.Length == 0 && System.Configuration.ConfigurationManager.AppSettings["Logging"] != null) {
-					_Logging = System.Configuration.ConfigurationManager.AppSettings["Logging"].ToString();
+					_Logging = System.Configuration.ConfigurationManager.AppSettings["Logging"];
 				}
 
 				return (_Logging.ToUpper() == "FULL");
@@ -41,7 +41,7 @@ namespace LANTERIX.Databases.Interbase {
 		public static bool LogNormal { 
 			get {
 				if (_Logging.Length == 0 && System.Configuration.ConfigurationManager.AppSettings["Logging"] != null) {
-					_Logging = System.Configuration.ConfigurationManager.AppSettings["Logging"].ToString();
+					_Logging = System.Configuration.ConfigurationManager.AppSettings["Logging"];
 				}
 				return (_Logging.ToUpper() == "FULL" || _Logging.ToUpper() == "NORMAL");
 			}
@@ -50,7 +50,7 @@ namespace LANTERIX.Databases.Interbase {
 
 		public static void InitLogging() {
 			if (System.Configuration.ConfigurationManager.AppSettings["Logging"] != null) {
-				_Logging = System.Configuration.ConfigurationManager.AppSettings["Logging"].ToString();
+				_Logging = System.Configuration.ConfigurationManager.AppSettings["Logging"];
 				_LoggingApplication = System.Configuration.ConfigurationManager.AppSettings["LoggingApp"] ?? "";
 			}
 			if ( _LoggingApplication.Length > 0) {
