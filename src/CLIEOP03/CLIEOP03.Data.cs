@@ -66,10 +66,7 @@ namespace LANTERIX.CLIEOP03
             string rt = string.Empty;
             rt += Value.Day.ToString("00");
             rt += Value.Month.ToString("00");
-            int Year;
-            Year = Value.Year;
-            Year -= 2000;
-            rt += Year.ToString("00");
+            rt += (Value.Year - 2000).ToString("00");
             return rt;
         }
 

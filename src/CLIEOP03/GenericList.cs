@@ -36,9 +36,7 @@ namespace LANTERIX.CLIEOP03
         public T Get(Int32 Index)
         {
 
-            T o;
-
-            o = null;
+            T o = null;
 
             if (Index >= 0 && Index < this.List.Count)
             {
